@@ -35,6 +35,7 @@ namespace RS11SetupUtility3_20
         private ProcessQueryCommand pqc = new ProcessQueryCommand();
         private ProcessIncomingData pid = new ProcessIncomingData();
         private ProcessCountryCodeDatabase pccd = new ProcessCountryCodeDatabase();
+        private SerialRoutine serial = new SerialRoutine();
         private GlobalClass gc = new GlobalClass();
 
         public ComportSetup comPort = new ComportSetup();
@@ -1088,8 +1089,7 @@ namespace RS11SetupUtility3_20
             string[] Configs = Directory.GetFiles(SearchDir);
             foreach (string Config in Configs)
             {
-                int slpos = Config.LastIndexOf("\\");
-                string Name = Config.Remove(0, slpos + 1);
+                string Name = Path.GetFileName(Config);
                 int dotLoc = Name.IndexOf(".");
                 string Ext = Name.Remove(0, dotLoc + 1);
                 if (Ext == "cfg")
@@ -1429,8 +1429,8 @@ namespace RS11SetupUtility3_20
         #region Picture Box Setting
         public void SetPicFiles()
         {
-            SelectedConnectLogoFilename = GlobalClass.commonFolder + @"\myRS11config_files\logo\RS11_logo_conn_20312.gif";
-            SelectedDisconnectLogoFilename = GlobalClass.commonFolder + @"\myRS11config_files\logo\RS11_logo_conn_20312.jpg";
+            SelectedConnectLogoFilename = Path.Combine(GlobalClass.commonFolder, "myRS11config_files", "logo", "RS11_logo_conn_20312.gif");
+            SelectedDisconnectLogoFilename = Path.Combine(GlobalClass.commonFolder, "myRS11config_files", "logo", "RS11_logo_conn_20312.jpg");
         }
         #endregion
 

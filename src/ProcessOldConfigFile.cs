@@ -30,9 +30,7 @@ namespace RS11SetupUtility3_20
                 if (configFileText.IndexOf("[Firmware]", 0) >= 0)
                 {
                     Form1.globalRef.ConfigureComponents();
-                    // With no backslash pos is -1, so the whole name stays as the title.
-                    int pos = ConfigFilename.LastIndexOf("\\");
-                    string newTitle = ConfigFilename.Remove(0, pos + 1);
+                    string newTitle = Path.GetFileName(ConfigFilename);
                     Form1.globalRef.toolStripStatusLabel2.Text = newTitle;
 
 
@@ -40,8 +38,7 @@ namespace RS11SetupUtility3_20
                 else if (configFileText.IndexOf("[Analog 1 Settings]", 0) >= 0)
                 {
                     Form1.globalRef.ConfigureComponents();
-                    int pos = ConfigFilename.LastIndexOf("\\");
-                    string newTitle = ConfigFilename.Remove(0, pos + 1);
+                    string newTitle = Path.GetFileName(ConfigFilename);
                     Form1.globalRef.toolStripStatusLabel2.Text = newTitle;
                 }
                 else

@@ -410,8 +410,8 @@ namespace RS11SetupUtility3_20
             if (ss.Length == 13)
             {
                 StringBuilder sb1 = new StringBuilder();
-                for (int j = 1; j < 11; j++)
-                    sb1.Append(ss[j] + ",");					
+                for (int j = 1; j < 12; j++)
+                    sb1.Append(ss[j] + ",");
 
                 // Names other than A1 to A4 are dropped without error.
                 if (AnalogHoldLookup.ContainsKey(whichA))
