@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RS11SetupUtility3_20;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RS11SetupUtility3_20.Tests
+{
+    /// <summary>
+    /// Runs stubs/rs11_standin.py on a pty linked at a path of the test's own, and collects the
+    /// commands it logs.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public readonly string Link = Path.Combine(Path.GetTempPath(), "rs11test_" + Guid.NewGuid().ToString("N"));
+        private readonly Process process;
+        private readonly List<string> log = new List<string>();
+
+        public StandIn()
+        {
+            string stubs = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(stubs, "stubs")))
+                stubs = Path.GetDirectoryName(stubs);
+            var start = new ProcessStartInfo("python3", "-u \"" + Path.Combine(stubs, "stubs", "rs11_standin.py") + "\" --link " + Link)
+            { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables.Remove("LD_PRELOAD");
+            process = Process.Start(start);
+            process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
+            process.BeginOutputReadLine();
+            Pump(() => File.Exists(Link));
+        }
+
+        public string[] Commands { get { lock (log) return log.Skip(1).ToArray(); } }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+            File.Delete(Link);
+        }
+
+        /// <summary>
+        /// Runs the form's messages until the condition holds (at most 10 s).
+        /// </summary>
+        public static void Pump(Func<bool> until)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!until() && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(until());
+        }
+    }
+}
