@@ -413,6 +413,8 @@ namespace RS11SetupUtility3_20
 
         private void rbnSide_CheckedChanged(object sender, EventArgs e)
         {
+            if (loading)
+                return;
             PortStbd = rbnStbd.Checked ? "Stbd" : "Port";
             SaveEntry();
         }

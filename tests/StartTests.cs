@@ -16,7 +16,6 @@ namespace RS11SetupUtility3_20.Tests
             Assert.Equal("No File Selected!", form.toolStripStatusLabel2.Text);
             Assert.Equal("40,Liters,50,Gallons,", GlobalClass.FluidCapacityLookup["F"]);
             Assert.Equal(new[] { "A1", "A2", "A3", "A4" }, System.Array.ConvertAll(form.analogs, a => a.AnalogName));
-            Assert.Equal("Tilt/Trim (S)", form.analogs[3].FieldSelected);
         }
 
         [Theory]

@@ -39,9 +39,33 @@ namespace RS11SetupUtility3_20.Tests
 
         public void Dispose()
         {
+            if (SerialRoutine.globalRef.comPort.IsOpen)
+                SerialRoutine.globalRef.ClosePort();
             process.Kill();
             process.WaitForExit();
             File.Delete(Link);
+        }
+
+        /// <summary>
+        /// Runs the action, closing the message box it shows; returns the box's caption and text.
+        /// </summary>
+        public static string AnswerMessageBox(Action action)
+        {
+            string shown = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box == null)
+                    return;
+                var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                shown = box.Text + ": " + text?.GetValue(box);
+                box.Close();
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return shown;
         }
 
         /// <summary>
