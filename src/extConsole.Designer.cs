@@ -82,7 +82,6 @@ namespace RS11SetupUtility3_20
             this.cbxSaveConsole.TabIndex = 1;
             this.cbxSaveConsole.Text = "Log Console";
             this.cbxSaveConsole.UseVisualStyleBackColor = true;
-            this.cbxSaveConsole.Visible = false;
             this.cbxSaveConsole.CheckedChanged += new System.EventHandler(this.cbxSaveConsole_CheckedChanged);
             // 
             // timer1
@@ -417,7 +416,11 @@ namespace RS11SetupUtility3_20
             timer1.Stop();
             rtfConsole.SelectAll();
             String tempString = rtfConsole.SelectedText;
-            UpdateTextBox(tempString);
+            if (consoleSavePath != null)
+            {
+                System.IO.File.AppendAllText(consoleSavePath, tempString);
+                rtfConsole.Clear();
+            }
             timer1.Enabled = true;
             timer1.Start();
         }

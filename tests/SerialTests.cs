@@ -27,6 +27,7 @@ namespace RS11SetupUtility3_20.Tests
 
                 Assert.Equal(new[] { "@P004", "@I2", "@<", "@HP0123", "@<", "@?" }, unit.Commands);
                 Assert.Contains("PPR Port: 004", GlobalClass.query.ToString());
+                Assert.Matches(@"(?m)^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d,info,:Command Sends:,@P004$", extConsole.globalRef.rtfConsole.Text);
                 StandIn.Pump(() => !GlobalClass.querySent);
 
                 form.connectToolStripMenuItem_Click(form, System.EventArgs.Empty);
