@@ -38,7 +38,7 @@ namespace RS11SetupUtility3_20
             // 
             this.lblVersion.Location = new Point(12, 40);
             this.lblVersion.Size = new Size(236, 18);
-            this.lblVersion.Text = "Version " + Application.ProductVersion;
+            this.lblVersion.Text = "Version " + typeof(AboutForm).Assembly.GetName().Version.ToString();
             // 
             // btnOK
             // 

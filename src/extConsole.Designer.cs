@@ -415,7 +415,7 @@ namespace RS11SetupUtility3_20
         {
             timer1.Stop();
             rtfConsole.SelectAll();
-            String tempString = rtfConsole.SelectedText;
+            String tempString = rtfConsole.Text;
             if (consoleSavePath != null)
             {
                 System.IO.File.AppendAllText(consoleSavePath, tempString);
