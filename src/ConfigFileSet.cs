@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 
 namespace RS11SetupUtility3_20
@@ -130,17 +129,6 @@ namespace RS11SetupUtility3_20
         private void LoadFile(string name)
         {
             GlobalClass.configFilename = GlobalClass.SavedConfigPath + name;
-            string fileText = File.ReadAllText(GlobalClass.configFilename);
-            if (fileText.Contains("[Firmware]"))
-            {
-                RS11Config.LoadConfiguration();
-                RS11Config.SetLoadedData();
-            }
-            else if (fileText.Contains("[Analog 1 Settings]"))
-            {
-                RS11Config.LoadConfiguration_old();
-                RS11Config.SetLoadedData();
-            }
             new ProcessOldConfigFile().ReadConfigFile(GlobalClass.configFilename);
         }
 

@@ -7,7 +7,7 @@ namespace RS11SetupUtility3_20
 {
     /// <summary>
     /// Opens a saved configuration and accepts it only if it holds a "[Firmware]" or "[Analog 1
-    /// Settings]" section. Both cases set up the form the same way.
+    /// Settings]" section; each is read by its own loader, then both set up the form the same way.
     /// </summary>
     class ProcessOldConfigFile
     {
@@ -29,6 +29,8 @@ namespace RS11SetupUtility3_20
             {
                 if (configFileText.IndexOf("[Firmware]", 0) >= 0)
                 {
+                    RS11Config.LoadConfiguration();
+                    RS11Config.SetLoadedData();
                     Form1.globalRef.ConfigureComponents();
                     string newTitle = Path.GetFileName(ConfigFilename);
                     Form1.globalRef.toolStripStatusLabel2.Text = newTitle;
@@ -37,6 +39,8 @@ namespace RS11SetupUtility3_20
                 }
                 else if (configFileText.IndexOf("[Analog 1 Settings]", 0) >= 0)
                 {
+                    RS11Config.LoadConfiguration_old();
+                    RS11Config.SetLoadedData();
                     Form1.globalRef.ConfigureComponents();
                     string newTitle = Path.GetFileName(ConfigFilename);
                     Form1.globalRef.toolStripStatusLabel2.Text = newTitle;

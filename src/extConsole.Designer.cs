@@ -414,7 +414,6 @@ namespace RS11SetupUtility3_20
         private void timer1_Tick(object sender, EventArgs e)
         {
             timer1.Stop();
-            rtfConsole.SelectAll();
             String tempString = rtfConsole.Text;
             if (consoleSavePath != null)
             {
