@@ -386,7 +386,7 @@ namespace RS11SetupUtility3_20
                 {
                     if (rtfConsole.Text.Length >= 100000)
                     {
-                        System.IO.StreamWriter sw = new System.IO.StreamWriter(tempFileName, false, System.Text.Encoding.ASCII);
+                        System.IO.StreamWriter sw = new System.IO.StreamWriter(tempFileName, true, System.Text.Encoding.ASCII);
                         sw.AutoFlush = false;
                         sw.Write(text);
                         sw.Flush();

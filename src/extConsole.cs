@@ -30,41 +30,46 @@ namespace RS11SetupUtility3_20
             try
             //send an eMail of the current configuration to the system server
             {
-                SmtpClient smtp = new SmtpClient("mail.setup-support.example");
-                MailMessage eMail = new MailMessage(tbxEmailAddress.Text, "rs11setup@setup-support.example");
-                eMail.Subject = tbxSubj.Text;
-
-                //attach the config file, if one exists.
-                if (string.IsNullOrEmpty(lblConfigFile.Text.ToString()))
+                // The server and its account come from the mail settings (system.net/mailSettings)
+                // in the program's .config file; both are released when the send ends.
+                using (SmtpClient smtp = new SmtpClient())
+                using (MailMessage eMail = new MailMessage(tbxEmailAddress.Text, "rs11setup@setup-support.example"))
+                using (eMail.Attachments)   // Mono's MailMessage leaves its attachments open
                 {
-                    rtfConsole.AppendText("Config File:  No Config File Attached!" + "\r\n" + "\r\n");
-                }
-                else
-                {
-                    // Attachment opens the file now; a path that no longer exists throws and is
-                    // reported by the catch below, so nothing is sent.
-                    Attachment configFile = new Attachment(lblConfigFile.Text);
-                    eMail.Attachments.Add(configFile);                    
-                }
+                    eMail.Subject = tbxSubj.Text;
 
-                //attach the screenshot file, if one exists.
-                if (string.IsNullOrEmpty(lblScreenshot.Text.ToString()))
-                {
-                    rtfConsole.AppendText("Screenshot: No Screenshot File Attached!" + "\r\n" + "\r\n");
-                }
-                else
-                {
-                    Attachment screentshotFile = new Attachment(lblScreenshot.Text.ToString());
-                    eMail.Attachments.Add(screentshotFile);
-                }
+                    //attach the config file, if one exists.
+                    if (string.IsNullOrEmpty(lblConfigFile.Text.ToString()))
+                    {
+                        rtfConsole.AppendText("Config File:  No Config File Attached!" + "\r\n" + "\r\n");
+                    }
+                    else
+                    {
+                        // Attachment opens the file now; a path that no longer exists throws and is
+                        // reported by the catch below, so nothing is sent.
+                        Attachment configFile = new Attachment(lblConfigFile.Text);
+                        eMail.Attachments.Add(configFile);                    
+                    }
 
-                // The "No ... Attached" notes appended above are already in rtfConsole at this
-                // point, so they are included in the body.
-                eMail.Body = "User's Comment: " + rtfComment.Text + "\r\n" + " ==================================== " + "\r\n" + rtfConsole.Text;
+                    //attach the screenshot file, if one exists.
+                    if (string.IsNullOrEmpty(lblScreenshot.Text.ToString()))
+                    {
+                        rtfConsole.AppendText("Screenshot: No Screenshot File Attached!" + "\r\n" + "\r\n");
+                    }
+                    else
+                    {
+                        Attachment screentshotFile = new Attachment(lblScreenshot.Text.ToString());
+                        eMail.Attachments.Add(screentshotFile);
+                    }
 
-                smtp.Credentials = new System.Net.NetworkCredential("YOUR_SMTP_USER", "YOUR_SMTP_PASSWORD");
-                smtp.Port = 587;
-                smtp.Send(eMail);
+                    // The "No ... Attached" notes appended above are already in rtfConsole at this
+                    // point, so they are included in the body.
+                    eMail.Body = "User's Comment: " + rtfComment.Text + "\r\n" + " ==================================== " + "\r\n" + rtfConsole.Text;
+
+                    smtp.EnableSsl = true;
+                    smtp.Port = 587;
+                    smtp.Send(eMail);
+                }
                 MessageBox.Show("Email Sent Successfully!!");
                 // Clearing runs only after Send returns without throwing, so a failed send keeps
                 // the console text for a retry.

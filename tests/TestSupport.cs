@@ -23,16 +23,24 @@ namespace RS11SetupUtility3_20.Tests
 
         public StandIn()
         {
-            string stubs = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(stubs, "stubs")))
-                stubs = Path.GetDirectoryName(stubs);
-            var start = new ProcessStartInfo("python3", "-u \"" + Path.Combine(stubs, "stubs", "rs11_standin.py") + "\" --link " + Link)
+            var start = new ProcessStartInfo("python3", "-u \"" + StubPath("rs11_standin.py") + "\" --link " + Link)
             { UseShellExecute = false, RedirectStandardOutput = true };
             start.EnvironmentVariables.Remove("LD_PRELOAD");
             process = Process.Start(start);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
             process.BeginOutputReadLine();
             Pump(() => File.Exists(Link));
+        }
+
+        /// <summary>
+        /// The path of a file in the repository's stubs folder.
+        /// </summary>
+        public static string StubPath(string name)
+        {
+            string stubs = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(stubs, "stubs")))
+                stubs = Path.GetDirectoryName(stubs);
+            return Path.Combine(stubs, "stubs", name);
         }
 
         public string[] Commands { get { lock (log) return log.Skip(1).ToArray(); } }
@@ -52,20 +60,31 @@ namespace RS11SetupUtility3_20.Tests
         public static string AnswerMessageBox(Action action)
         {
             string shown = null;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            AnswerDialog(null, box =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box == null)
-                    return;
                 var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 shown = box.Text + ": " + text?.GetValue(box);
                 box.Close();
+            }, action);
+            return shown;
+        }
+
+        /// <summary>
+        /// Runs the action, answering the dialog it shows: the one with the given caption, or with
+        /// no caption given, a message box.
+        /// </summary>
+        public static void AnswerDialog(string caption, Action<Form> answer, Action action)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (caption == null ? f.GetType().Name.Contains("MessageBox") : f.Text == caption));
+                if (dialog != null)
+                    answer(dialog);
             };
             timer.Start();
             action();
             timer.Stop();
-            return shown;
         }
 
         /// <summary>
