@@ -130,7 +130,7 @@ namespace RS11SetupUtility3_20 {
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.CancelButton = this.btnOK;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(318, 110);
             this.ControlBox = false;
             this.Controls.Add(this.btnCancel);

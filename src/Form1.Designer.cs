@@ -1238,8 +1238,8 @@ namespace RS11SetupUtility3_20
             string retVal;
             string validVal = txtbx.Text.Trim().PadLeft(3, '0');
 
-            ushort test = Convert.ToUInt16(validVal);
-            if (test > 250)
+            ushort test;
+            if (!ushort.TryParse(validVal, out test) || test > 250)
             {
                 MessageBox.Show(string.Format("RPM PPR {0} cannot be greater than 250. ", pprNo.ToString()), "Invalid Input", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 retVal = "250";
@@ -1531,7 +1531,7 @@ namespace RS11SetupUtility3_20
         //-------------------------------UTILITIES------------------------------
         private void showDetailsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            custDisp = new CustDetailDisplay();
+            if (!custDetailOpened) custDisp = new CustDetailDisplay();
             this.custDetailWindowStatus();
         }
         public void custDetailDisplayOpen()
@@ -1576,7 +1576,7 @@ namespace RS11SetupUtility3_20
 
         private void checkCalculationsToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            detailed = new DetailDisplay();
+            if (!detailOpened) detailed = new DetailDisplay();
             this.detailWindowStatus();
         }
 
