@@ -1090,7 +1090,7 @@ namespace RS11SetupUtility3_20
             foreach (string Config in Configs)
             {
                 string Name = Path.GetFileName(Config);
-                int dotLoc = Name.IndexOf(".");
+                int dotLoc = Name.LastIndexOf(".");
                 string Ext = Name.Remove(0, dotLoc + 1);
                 if (Ext == "cfg")
                 {

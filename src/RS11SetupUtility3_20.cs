@@ -431,7 +431,7 @@ namespace RS11SetupUtility3_20
 					//Set Tankvalue T= ---, and units as G
                 if (AnalogHoldLookup.ContainsKey(whichA))
                 {
-                    AnalogHoldLookup[whichA] = sb1.ToString() + ",000,G";
+                    AnalogHoldLookup[whichA] = sb1.ToString() + "000,G";
                 }
             }
         }

@@ -62,6 +62,16 @@ namespace RS11SetupUtility3_20.Tests
         }
 
         [Fact]
+        public void ShortAnalogLinesGetTheDefaultTank()
+        {
+            File.WriteAllText(GlobalClass.SavedConfigPath + "short.cfg", "[Firmware]\r\n1.8\r\n[Analog Data]\r\n" + string.Concat(new[] { 1, 2, 3, 4 }.Select(n => "A" + n + ",True,Stbd,1,3,1,0.5,10,4.5,90\r\n")));
+            new Form1();
+            Run("Load", "short.cfg");
+
+            Assert.Equal("True,Stbd,1,3,1,0.5,10,4.5,90,000,G", GlobalClass.AnalogConfigLookup["A1"]);
+        }
+
+        [Fact]
         public void OtherTextFileIsRefused()
         {
             File.WriteAllText(GlobalClass.SavedConfigPath + "notes.cfg", "just some notes\n");
