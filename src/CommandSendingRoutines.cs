@@ -96,6 +96,7 @@ namespace RS11SetupUtility3_20
                 System.Threading.Thread.Sleep(50);
                 SaveMessage.Append(turboTiltSend[i]);
             }
+            extConsole.globalRef.Info(SaveMessage.ToString(), ":Command Sends:");
 
             if (side == "Port")
                 CommandData = "@N1+";

@@ -500,8 +500,8 @@ namespace RS11SetupUtility3_20
         }
 
         /// <summary>
-        /// Takes channels 0 to 3. A channel missing from the lookup gives a placeholder with no
-        /// commas.
+        /// Takes channels 0 to 3. A channel missing from the lookup gives a placeholder for each of
+        /// the three fields.
         /// </summary>
         private string GetCustDetailValues(int analog)
         {
@@ -513,7 +513,7 @@ namespace RS11SetupUtility3_20
             }
             else
             {
-                returnString = "    ---      ";
+                returnString = "    ---      ,    ---      ,    ---      ";
             }
 
             return returnString;

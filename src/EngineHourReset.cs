@@ -136,13 +136,13 @@ namespace RS11SetupUtility3_20 {
             get { return _rs11Options; }
         }
         /// <summary>
-        /// Cancelling the close keeps globalRef pointing at a live form. RS11OptionStatus runs on
-        /// every close attempt, including Cancel.
+        /// Cancelling a user's close keeps globalRef pointing at a live form; an application exit or
+        /// shutdown is let through. RS11OptionStatus runs on every close attempt, including Cancel.
         /// </summary>
         private void RS11OptionSet_FormClosing(object sender, FormClosingEventArgs e) {
             Form1.globalRef.RS11OptionStatus();
             this.Hide();
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
 
         private void tbxEHRValue_TextChanged(object sender, EventArgs e) {
@@ -198,20 +198,20 @@ namespace RS11SetupUtility3_20 {
 
 
         /// <summary>
-        /// Returns a four-character string. A value that does not parse becomes "0000", and a value
-        /// that parses is the original text left-padded with zeros: "7" gives "0007". Anything
-        /// above 9999 shows a warning and becomes "9999".
+        /// Returns a four-character string. A value that does not parse, or is negative, becomes
+        /// "0000", and a value that parses is its number left-padded with zeros: " 7" gives "0007".
+        /// Anything above 9999 shows a warning and becomes "9999".
         /// </summary>
         public string CheckResetValue(string value1) {
 
             int value;
-            if (!int.TryParse(value1, out value)) {
+            if (!int.TryParse(value1, out value) || value < 0) {
                 value1 = "0";
                 value = 0;
             }
 
             if (value <= 9999) {
-                string value2 = value1.PadLeft(4, '0');
+                string value2 = value.ToString().PadLeft(4, '0');
                 return value2;
             } else {
                 MessageBox.Show(String.Format("Reset Value cannot be greater than 9999. "), "Invalid Input", MessageBoxButtons.OK,

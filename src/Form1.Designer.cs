@@ -1144,6 +1144,7 @@ namespace RS11SetupUtility3_20
         private void connectToolStripMenuItem_TextChanged(object sender, EventArgs e)
         {
             SetPicFiles();
+            Image oldImage = pictureBox1.Image;
 
             if (connectToolStripMenuItem.Text == "Connect")
             {
@@ -1153,6 +1154,7 @@ namespace RS11SetupUtility3_20
             {
                 pictureBox1.Image = Image.FromFile(SelectedConnectLogoFilename);
             }
+            if (oldImage != null) oldImage.Dispose();
         }
         #endregion
 

@@ -87,6 +87,7 @@ namespace RS11SetupUtility3_20
                 {
                     case "00":
                         result.Append("<0>");
+                        ignore = false;
                         break;
                     case "0A":
                         // A line feed right after a carriage return also breaks the line, so each
@@ -99,6 +100,7 @@ namespace RS11SetupUtility3_20
                         {
                             result.Append("<LF>");
                         }
+                        ignore = false;
                         break;
                     case "0D":
                         result.Append("<CR>");

@@ -20,9 +20,10 @@ namespace RS11SetupUtility3_20
         private void extConsole_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.Hide();
-            // Every close request is cancelled and the window only hides, so the single instance
-            // held in globalRef stays usable for later log calls.
-            e.Cancel = true;    //this cancels the close event.               
+            // A user's close request is cancelled and the window only hides, so the single instance
+            // held in globalRef stays usable for later log calls; an application exit or shutdown
+            // is let through.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;    //this cancels the close event.
         }
 
         private void btnSendEmail_Click(object sender, EventArgs e)
