@@ -43,6 +43,7 @@ namespace RS11SetupUtility3_20.Tests
                 ServicePointManager.ServerCertificateValidationCallback = null;
                 server.Kill();
                 server.WaitForExit();
+                Directory.Delete(folder, true);
             }
         }
 
