@@ -15,10 +15,7 @@ namespace RS11SetupUtility3_20.Tests
         public void SendEmailGoesOverTlsAndReleasesTheAttachedFile()
         {
             string folder = Path.Combine(Path.GetTempPath(), "rs11mail_" + System.Guid.NewGuid().ToString("N"));
-            var start = new ProcessStartInfo("python3", "-u \"" + StandIn.StubPath("smtp_standin.py") + "\" --folder " + folder)
-            { UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables.Remove("LD_PRELOAD");
-            Process server = Process.Start(start);
+            Process server = StandIn.StartStub("smtp_standin.py", "--folder " + folder);
             try
             {
                 Assert.StartsWith("SMTP stand-in", server.StandardOutput.ReadLine());

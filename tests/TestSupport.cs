@@ -23,24 +23,25 @@ namespace RS11SetupUtility3_20.Tests
 
         public StandIn()
         {
-            var start = new ProcessStartInfo("python3", "-u \"" + StubPath("rs11_standin.py") + "\" --link " + Link)
-            { UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables.Remove("LD_PRELOAD");
-            process = Process.Start(start);
+            process = StartStub("rs11_standin.py", "--link " + Link);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
             process.BeginOutputReadLine();
             Pump(() => File.Exists(Link));
         }
 
         /// <summary>
-        /// The path of a file in the repository's stubs folder.
+        /// Starts a script of the repository's stubs folder with python3, its output redirected,
+        /// without the test run's LD_PRELOAD.
         /// </summary>
-        public static string StubPath(string name)
+        public static Process StartStub(string script, string arguments)
         {
             string stubs = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(stubs, "stubs")))
                 stubs = Path.GetDirectoryName(stubs);
-            return Path.Combine(stubs, "stubs", name);
+            var start = new ProcessStartInfo("python3", "-u \"" + Path.Combine(stubs, "stubs", script) + "\" " + arguments)
+            { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables.Remove("LD_PRELOAD");
+            return Process.Start(start);
         }
 
         public string[] Commands { get { lock (log) return log.Skip(1).ToArray(); } }
