@@ -202,11 +202,10 @@ namespace RS11SetupUtility3_20 {
         /// "0000", and a value that parses is its number left-padded with zeros: " 7" gives "0007".
         /// Anything above 9999 shows a warning and becomes "9999".
         /// </summary>
-        public string CheckResetValue(string value1) {
+        public string CheckResetValue(string resetText) {
 
             int value;
-            if (!int.TryParse(value1, out value) || value < 0) {
-                value1 = "0";
+            if (!int.TryParse(resetText, out value) || value < 0) {
                 value = 0;
             }
 

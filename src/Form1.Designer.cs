@@ -952,7 +952,7 @@ namespace RS11SetupUtility3_20
             ProcessCountryCodeDatabase.globalRef.LoadDictionary();
 
             InitializeAnalogColumns();
-            InitalizeControlValues();
+            InitializeControlValues();
             EnableControls(false);
             RS11SettingsFileClass.LoadSettings();
             console.Show();
@@ -1062,7 +1062,7 @@ namespace RS11SetupUtility3_20
             }
         }
 
-        private void InitalizeControlValues()
+        private void InitializeControlValues()
         {
             int cnt;
 
@@ -1103,7 +1103,7 @@ namespace RS11SetupUtility3_20
 
             string languageName = "\"" + System.Globalization.CultureInfo.CurrentCulture.Name + "\"";
 
-            string decimalMark = MiscellaneousCommandRoutines.RemoveQuotes1(ProcessCountryCodeDatabase.globalRef.GetCountyDecimalCode(languageName));
+            string decimalMark = MiscellaneousCommandRoutines.RemoveQuotes(ProcessCountryCodeDatabase.globalRef.GetCountryDecimalCode(languageName));
             if (decimalMark == "P") ccFind = "."; else ccFind = ",";
 
             GlobalClass.countryCode = languageName;

@@ -193,7 +193,7 @@ namespace RS11SetupUtility3_20
             //from Microsoft MSDN 
             string theCtrLocalUICultureName = "\"" + CultureInfo.CurrentCulture.Name + "\"";
 
-            countryCode = RemoveQuotes1(ProcessCountryCodeDatabase.globalRef.GetCountyDecimalCode(theCtrLocalUICultureName));
+            countryCode = RemoveQuotes(ProcessCountryCodeDatabase.globalRef.GetCountryDecimalCode(theCtrLocalUICultureName));
             if (countryCode == "P")
                 decimalMark = ".";
             else
@@ -239,19 +239,19 @@ namespace RS11SetupUtility3_20
         /// <summary>
         /// Drops every double quote wherever it sits: "\"P\"" becomes "P".
         /// </summary>
-        public static string RemoveQuotes1(string input)
+        public static string RemoveQuotes(string input)
         {
             int offset = 0;
-            char[] array = new char[input.Length];
+            char[] unquoted = new char[input.Length];
 
             for (int i = 0; i < input.Length; i++)
             {
                 if (input[i] != '"')
                 {
-                    array[offset++] = input[i];
+                    unquoted[offset++] = input[i];
                 }
             }
-            return new string(array, 0, offset);
+            return new string(unquoted, 0, offset);
         }
 
         public static string GetAnalogNoFromHiddenLabel(string text)

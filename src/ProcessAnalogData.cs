@@ -93,7 +93,7 @@ namespace RS11SetupUtility3_20
         {
 
             float tempErrorTolerance;
-            StringBuilder conAss = new StringBuilder();
+            StringBuilder calculationNotes = new StringBuilder();
 
 
             // controlNo is a shared field, so it is reset here to keep counts from earlier calls
@@ -103,7 +103,7 @@ namespace RS11SetupUtility3_20
 
             multRnd = RoundMultiplier(multiplier);
             //get @mult rounded
-            conAss.Append("Starting 0 Multiplier Rounded:" + multRnd.ToString());
+            calculationNotes.Append("Starting 0 Multiplier Rounded:" + multRnd.ToString());
 
             // Parsed with the invariant culture so "0.02" reads the same where the decimal mark is
             // a comma.
@@ -119,7 +119,7 @@ namespace RS11SetupUtility3_20
             {
                 errorFind = 0;
 
-                conAss.Append("   Starting 0 Error Find result:" + errorFind.ToString() + "\r\n");
+                calculationNotes.Append("   Starting 0 Error Find result:" + errorFind.ToString() + "\r\n");
                 string noteForControlBitI_CalculationTrial = string.Format("{0} starting at control bit 0 'Error Find' result: {1}", analogName, errorFind.ToString());
                 extConsole.globalRef.Info(noteForControlBitI_CalculationTrial, "Calculation Checks");
             }
@@ -135,7 +135,7 @@ namespace RS11SetupUtility3_20
                 {
                     errorFind = ((float)multRnd - multiplier) / (float)multRnd;
                 }
-                conAss.Append("   Starting 0 Error Find result:" + errorFind.ToString() + "\r\n");
+                calculationNotes.Append("   Starting 0 Error Find result:" + errorFind.ToString() + "\r\n");
                 string noteForControlBitI_CalculationTrial = string.Format("{0} starting at control bit 0 'Error Find' result: {1}", analogName, errorFind.ToString());
                 extConsole.globalRef.Info(noteForControlBitI_CalculationTrial, "Calculation Checks");
             }
@@ -175,7 +175,7 @@ namespace RS11SetupUtility3_20
                     extConsole.globalRef.Info(noteForControlBitI_CalculationResult, "Calculation Checks");
 
                 }
-                conAss.Append(firstRunDateString);
+                calculationNotes.Append(firstRunDateString);
             }
             return controlNo;
         }
@@ -322,11 +322,11 @@ namespace RS11SetupUtility3_20
             }
             //pad the missing zeroes
             string hexValue = hexValueString.PadLeft(6, '0');
-            string[] hexValuePaddedLoPosMidPosHiPos = new string[3]; //3-bytes for Data 
-            hexValuePaddedLoPosMidPosHiPos[0] = hexValue.Substring(0, 2); //Hi_Pos
-            hexValuePaddedLoPosMidPosHiPos[1] = hexValue.Substring(2, 2); //Mid_Pos
-            hexValuePaddedLoPosMidPosHiPos[2] = hexValue.Substring(4, 2); //Lo_Pos
-            return hexValuePaddedLoPosMidPosHiPos;
+            string[] hexValuePaddedHiPosMidPosLoPos = new string[3]; //3-bytes for Data 
+            hexValuePaddedHiPosMidPosLoPos[0] = hexValue.Substring(0, 2); //Hi_Pos
+            hexValuePaddedHiPosMidPosLoPos[1] = hexValue.Substring(2, 2); //Mid_Pos
+            hexValuePaddedHiPosMidPosLoPos[2] = hexValue.Substring(4, 2); //Lo_Pos
+            return hexValuePaddedHiPosMidPosLoPos;
         }
 
         public void setupFuelCapValueForCommand()

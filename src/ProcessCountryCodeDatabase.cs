@@ -34,9 +34,9 @@ namespace RS11SetupUtility3_20
         /// Takes the culture name with or without quotes. A name not in the file is answered by its
         /// language ("de" for "de-LU"), else by the invariant culture's code.
         /// </summary>
-        public string GetCountyDecimalCode(string cultureName)
+        public string GetCountryDecimalCode(string cultureName)
         {
-            string name = MiscellaneousCommandRoutines.RemoveQuotes1(cultureName);
+            string name = MiscellaneousCommandRoutines.RemoveQuotes(cultureName);
             string code;
             if (decimalCodes.TryGetValue(name, out code) || decimalCodes.TryGetValue(name.Split('-')[0], out code))
                 return code;

@@ -586,11 +586,11 @@ namespace RS11SetupUtility3_20
                 return;
             // The '=' must sit at index 1 or later, and both trimmed sides must be non-empty.
             // Anything else is ignored, so the parse methods below never receive an empty value.
-            int num = str.IndexOf('=');
-            if (num < 1)
+            int equalsIndex = str.IndexOf('=');
+            if (equalsIndex < 1)
                 return;
-            string paramString = str.Substring(0, num);
-            string valueString = str.Substring(num + 1);
+            string paramString = str.Substring(0, equalsIndex);
+            string valueString = str.Substring(equalsIndex + 1);
             paramString = paramString.Trim();
             valueString = valueString.Trim();
             if (paramString.Length == 0 || valueString.Length == 0)
@@ -820,8 +820,8 @@ namespace RS11SetupUtility3_20
         {
             // With no backslash, LastIndexOf gives -1, nothing is removed and the whole string is
             // returned.
-            int vv = savedName.LastIndexOf("\\");
-            string filename = savedName.Remove(0, vv + 1);
+            int lastBackslash = savedName.LastIndexOf("\\");
+            string filename = savedName.Remove(0, lastBackslash + 1);
 
             return filename;
         }

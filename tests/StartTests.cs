@@ -26,7 +26,7 @@ namespace RS11SetupUtility3_20.Tests
         public void DecimalCodeOfACulture(string culture, string code)
         {
             new ProcessCountryCodeDatabase().LoadDictionary();
-            Assert.Equal(code, ProcessCountryCodeDatabase.globalRef.GetCountyDecimalCode(culture));
+            Assert.Equal(code, ProcessCountryCodeDatabase.globalRef.GetCountryDecimalCode(culture));
         }
 
         [Fact]
