@@ -150,19 +150,19 @@ namespace RS11SetupUtility3_20 {
         }
 
         /// <summary>
-        /// Backspace (8) always passes. Enter moves focus to OK, which fires Leave and so
+        /// Backspace always passes. Enter moves focus to OK, which fires Leave and so
         /// CheckResetValue before the click, and Enter itself is then swallowed. Any other
         /// non-digit is swallowed too.
         /// </summary>
         private void tbxEHRValue_KeyPress(object sender, KeyPressEventArgs e) {
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
                 return;
 
             if ((e.KeyChar == '\r')) {
                 this.btnOK.Focus();
             }
 
-            if ((e.KeyChar < '0' || e.KeyChar > '9') | (e.KeyChar == 8))
+            if ((e.KeyChar < '0' || e.KeyChar > '9') | (e.KeyChar == (char)Keys.Back))
                 e.Handled = true;
         }
 
@@ -178,14 +178,14 @@ namespace RS11SetupUtility3_20 {
         }
 
         private void tbxEHRValue_stbd_KeyPress(object sender, KeyPressEventArgs e) {
-            if (e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
                 return;
 
             if ((e.KeyChar == '\r')) {
                 this.btnOK.Focus();
             }
 
-            if ((e.KeyChar < '0' || e.KeyChar > '9') | (e.KeyChar == 8))
+            if ((e.KeyChar < '0' || e.KeyChar > '9') | (e.KeyChar == (char)Keys.Back))
                 e.Handled = true;
         }
 

@@ -1693,7 +1693,7 @@ namespace RS11SetupUtility3_20
                 analogs[cnt].UpdateAnalogData();
             }
 
-            progress.progressBar1.Value = 200;
+            progress.progressBar1.Value = progress.progressBar1.Maximum;
             progress.UpdateStatusBar();
         }
         public void progressBarShow()
