@@ -804,7 +804,7 @@ namespace RS11SetupUtility3_20
             s = s.Replace(" ", "");
             byte[] buffer = new byte[s.Length / 2];
             for (int i = 0; i < s.Length; i += 2)
-                buffer[i / 2] = (byte)Convert.ToByte(s.Substring(i, 2), 16);
+                buffer[i / 2] = Convert.ToByte(s.Substring(i, 2), 16);
             return buffer;
         }
         //end of HexStringToByteArray()
@@ -914,9 +914,9 @@ namespace RS11SetupUtility3_20
                 data = (byte)(bytes[index] & 0xF0);
                 data >>= 4;
                 data &= 0x0F;
-                hexResult.Append(hexDigits[(int)data]);
+                hexResult.Append(hexDigits[data]);
                 data = (byte)(bytes[index] & 0x0F);
-                hexResult.Append(hexDigits[(int)data]);
+                hexResult.Append(hexDigits[data]);
                 index++;
             }
 

@@ -213,7 +213,7 @@ namespace RS11SetupUtility3_20 {
                 string value2 = value.ToString().PadLeft(4, '0');
                 return value2;
             } else {
-                MessageBox.Show(String.Format("Reset Value cannot be greater than 9999. "), "Invalid Input", MessageBoxButtons.OK,
+                MessageBox.Show("Reset Value cannot be greater than 9999. ", "Invalid Input", MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
                 tbxEHRValue_port.Focus();
                 return "9999";

@@ -1058,7 +1058,7 @@ namespace RS11SetupUtility3_20
             for (int i = 0; i < 4; i++)
             {
                 analogs[i].AnalogNo = Convert.ToByte(i);
-                analogs[i].SetupAnalogColumn(Convert.ToByte(i));
+                analogs[i].SetupAnalogColumn(i);
             }
         }
 
@@ -1443,7 +1443,7 @@ namespace RS11SetupUtility3_20
             for (int i = 0; i < 4; i++)
             {
                 analogs[i].AnalogNo = Convert.ToByte(i);
-                analogs[i].SetupAnalogColumn(Convert.ToByte(i));
+                analogs[i].SetupAnalogColumn(i);
             }
 
             if (GlobalClass.firmVers == "1.8")

@@ -108,7 +108,7 @@ namespace RS11SetupUtility3_20
                         break;
                     default:
                         // Any other pair becomes the character with that code point, 00 to FF.
-                        result.Append(Convert.ToString(Convert.ToChar(int.Parse(word, System.Globalization.NumberStyles.HexNumber))));
+                        result.Append(Convert.ToChar(int.Parse(word, System.Globalization.NumberStyles.HexNumber)));
                         ignore = false;
                         break;
                 }
@@ -124,7 +124,7 @@ namespace RS11SetupUtility3_20
             for (int i = 0; i <= hexString.Length - 2; i += 2)
             {
                 string word = hexString.Substring(i, 2);
-                result.Append(Convert.ToString(Convert.ToChar(int.Parse(word, System.Globalization.NumberStyles.HexNumber))));
+                result.Append(Convert.ToChar(int.Parse(word, System.Globalization.NumberStyles.HexNumber)));
             }
 
             return result.ToString();

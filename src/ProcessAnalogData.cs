@@ -56,7 +56,7 @@ namespace RS11SetupUtility3_20
         public float CalculateIntercept(float value1, float volt1, float slope)
         {
             // Intercept from one point on the line. Point 0→0 with slope 5 gives 0.
-            float calculatedIntercept = (float)(value1 - slope * volt1);
+            float calculatedIntercept = value1 - slope * volt1;
             return calculatedIntercept;
         }
 
@@ -64,21 +64,21 @@ namespace RS11SetupUtility3_20
         {
             // Same formula as CalculateMultiplier_v2 but divided by 127. Slope 5, full scale 20
             // and factor 1 give 100/127 ≈ 0.787.
-            float calculatedMultiplier = (float)((slope * fullScale * factor) / 127);
+            float calculatedMultiplier = (slope * fullScale * factor) / 127;
             return calculatedMultiplier;
         }
 
         public float CalculateMultiplier_v2(float slope, float fullScale, float factor)
         {
             // Slope 5, full scale 20 and factor 1 give 100/1024 = 0.09765625.
-            float calculatedMultiplier = (float)((slope * fullScale * factor) / 1024);
+            float calculatedMultiplier = (slope * fullScale * factor) / 1024;
             return calculatedMultiplier;
         }
 
 
         public float CalculateOffset(float b, float factor)
         {
-            float calculatedOffset = (float)(b * factor);
+            float calculatedOffset = b * factor;
             return calculatedOffset;
         }
 
@@ -107,7 +107,7 @@ namespace RS11SetupUtility3_20
 
             // Parsed with the invariant culture so "0.02" reads the same where the decimal mark is
             // a comma.
-            tempErrorTolerance = (float)Convert.ToSingle("0.02", CultureInfo.InvariantCulture);
+            tempErrorTolerance = Convert.ToSingle("0.02", CultureInfo.InvariantCulture);
 
             string noteOnRoundedMultiplier = string.Format("{0} starting at control bit 0 Rounded Multipler:  {1}", analogName, multRnd.ToString());
             // extConsole.globalRef must be set before any control bit is calculated.
@@ -129,11 +129,11 @@ namespace RS11SetupUtility3_20
                 // unrounded value. That gives -1 (100%) and forces another doubling.
                 if (multRnd == 0)
                 {
-                    errorFind = ((float)multRnd - multiplier) / multiplier;
+                    errorFind = (multRnd - multiplier) / multiplier;
                 }
                 else
                 {
-                    errorFind = ((float)multRnd - multiplier) / (float)multRnd;
+                    errorFind = (multRnd - multiplier) / multRnd;
                 }
                 calculationNotes.Append("   Starting 0 Error Find result:" + errorFind.ToString() + "\r\n");
                 string noteForControlBitI_CalculationTrial = string.Format("{0} starting at control bit 0 'Error Find' result: {1}", analogName, errorFind.ToString());
@@ -165,11 +165,11 @@ namespace RS11SetupUtility3_20
                 {
                     if (multRnd == 0)
                     {
-                        errorFind = ((float)multRnd - multiplier) / multiplier;
+                        errorFind = (multRnd - multiplier) / multiplier;
                     }
                     else
                     {
-                        errorFind = ((float)multRnd - multiplier) / (float)multRnd;
+                        errorFind = (multRnd - multiplier) / multRnd;
                     }
                     string noteForControlBitI_CalculationResult = string.Format("{0} starting at control bit {1} 'Error Find' result: {2}", analogName, controlNo.ToString(), errorFind.ToString());
                     extConsole.globalRef.Info(noteForControlBitI_CalculationResult, "Calculation Checks");
@@ -195,7 +195,7 @@ namespace RS11SetupUtility3_20
             // close to the next integer ceiling used
             // otherwise use floor 
             string rndAtThisVal = "0.50";
-            float rndVal = (float)Convert.ToSingle(rndAtThisVal, CultureInfo.InvariantCulture);
+            float rndVal = Convert.ToSingle(rndAtThisVal, CultureInfo.InvariantCulture);
 
 
             string number;
@@ -212,7 +212,7 @@ namespace RS11SetupUtility3_20
                 // The sign is dropped, so remainder is never negative.
                 tempString = tempString.Remove(0, posOfDecimalPoint);
                 number = "0" + tempString;
-                remainder = (float)Convert.ToSingle(number);
+                remainder = Convert.ToSingle(number);
                 if (multiplier >= 0)
                 {//positive numbers
                     if (remainder < rndVal)
@@ -304,7 +304,7 @@ namespace RS11SetupUtility3_20
             if (tankUnits == "Gallons")
             {
                 //convert gallons to tenths of liters, then to hex
-                float gallonsToLitersConversion = (float)Convert.ToSingle("37.85", CultureInfo.InvariantCulture);
+                float gallonsToLitersConversion = Convert.ToSingle("37.85", CultureInfo.InvariantCulture);
                 newTankEntry = tankValue * gallonsToLitersConversion;
                 // Convert.ToInt32 rounds to nearest with halves to even; it does not truncate.
                 int marker = System.Convert.ToInt32(newTankEntry);

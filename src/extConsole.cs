@@ -40,7 +40,7 @@ namespace RS11SetupUtility3_20
                     eMail.Subject = tbxSubj.Text;
 
                     //attach the config file, if one exists.
-                    if (string.IsNullOrEmpty(lblConfigFile.Text.ToString()))
+                    if (string.IsNullOrEmpty(lblConfigFile.Text))
                     {
                         rtfConsole.AppendText("Config File:  No Config File Attached!" + "\r\n" + "\r\n");
                     }
@@ -53,13 +53,13 @@ namespace RS11SetupUtility3_20
                     }
 
                     //attach the screenshot file, if one exists.
-                    if (string.IsNullOrEmpty(lblScreenshot.Text.ToString()))
+                    if (string.IsNullOrEmpty(lblScreenshot.Text))
                     {
                         rtfConsole.AppendText("Screenshot: No Screenshot File Attached!" + "\r\n" + "\r\n");
                     }
                     else
                     {
-                        Attachment screentshotFile = new Attachment(lblScreenshot.Text.ToString());
+                        Attachment screentshotFile = new Attachment(lblScreenshot.Text);
                         eMail.Attachments.Add(screentshotFile);
                     }
 
@@ -261,7 +261,7 @@ namespace RS11SetupUtility3_20
                 // The file is written before the overwrite prompt, so answering No keeps the old
                 // attachment but leaves the new file on disk.
                 bitmap.Save(screenShotFilename, ImageFormat.Jpeg);
-                if (string.IsNullOrEmpty(lblScreenshot.Text.ToString()))
+                if (string.IsNullOrEmpty(lblScreenshot.Text))
                 {
                     lblScreenshot.Text = screenShotFilename;                    
                 }
