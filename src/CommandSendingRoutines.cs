@@ -84,8 +84,7 @@ namespace RS11SetupUtility3_20
             StringBuilder SaveMessage = new StringBuilder();
             turboTiltSend[0] = "@";
             turboTiltSend[1] = "R";
-            int temp = aNo + 1;
-            turboTiltSend[2] = temp.ToString(); //aNo + 1
+            turboTiltSend[2] = (aNo + 1).ToString();
             turboTiltSend[3] = "+";
             
 
@@ -120,8 +119,7 @@ namespace RS11SetupUtility3_20
             StringBuilder SaveMessage = new StringBuilder();
             dynamicSend[0] = "@";
             dynamicSend[1] = "D";
-            int temp = aNo + 1;
-            dynamicSend[2] = temp.ToString(); //aNo + 1
+            dynamicSend[2] = (aNo + 1).ToString();
             // Fields up to 13 enable the analog. The side's N command goes first ("@N3+" for port,
             // "@N4+" otherwise), then "@D{aNo+1}{P|S}{field}". For example, aNo 1, "Port", field 5
             // sends "@N3+" then "@D2P5". Larger fields send only "@D{aNo+1}-", the clearing form
@@ -172,8 +170,7 @@ namespace RS11SetupUtility3_20
             StringBuilder SaveMessage = new StringBuilder();
             fuellvlSend[0] = "@";
             fuellvlSend[1] = "L";
-            int temp = aNo + 1;
-            fuellvlSend[2] = temp.ToString(); //aNo + 1
+            fuellvlSend[2] = (aNo + 1).ToString();
             if (side == "Port")
             {
                 fuellvlSend[3] = "P";
@@ -204,8 +201,7 @@ namespace RS11SetupUtility3_20
             StringBuilder SaveMessage = new StringBuilder();
             transSend[0] = "@";
             transSend[1] = "M";
-            int temp = aNo + 1;
-            transSend[2] = temp.ToString(); //aNo + 1
+            transSend[2] = (aNo + 1).ToString();
             if (side == "Port")
             {
                 transSend[3] = "P";
@@ -380,8 +376,7 @@ namespace RS11SetupUtility3_20
             StringBuilder SaveMessage = new StringBuilder();
             battSend[0] = "@";
             battSend[1] = "B";
-            int temp = aNo + 1;
-            battSend[2] = temp.ToString(); //aNo + 1
+            battSend[2] = (aNo + 1).ToString();
             if (side == "Port")
             {
                 battSend[3] = "P";
@@ -421,8 +416,7 @@ namespace RS11SetupUtility3_20
             StringBuilder SaveMessage = new StringBuilder();
             fuellvlSend[0] = "@";
             fuellvlSend[1] = "L";
-            int temp = aNo + 1;
-            fuellvlSend[2] = temp.ToString(); //aNo + 1
+            fuellvlSend[2] = (aNo + 1).ToString();
             if (side == "Port") 
                 fuellvlSend[3] = "P";
             else
@@ -551,9 +545,6 @@ namespace RS11SetupUtility3_20
 
             //Remove the Abs Values, easier for subsequent conversion
             tempMulti = Math.Abs(tempMulti);
-
-            //Call this "xlength" for argument's sake
-            int xlength = tempMulti.ToString().Length;
 
             if(multi >= 0)
             {
@@ -920,8 +911,7 @@ namespace RS11SetupUtility3_20
                 index++;
             }
 
-            String ret = hexResult.ToString();
-            return ret;
+            return hexResult.ToString();
         }//method:byteArrayToHexString
 
         private int MakeFloatAnInt(float entered)

@@ -210,8 +210,7 @@ namespace RS11SetupUtility3_20 {
             }
 
             if (value <= 9999) {
-                string value2 = value.ToString().PadLeft(4, '0');
-                return value2;
+                return value.ToString().PadLeft(4, '0');
             } else {
                 MessageBox.Show("Reset Value cannot be greater than 9999. ", "Invalid Input", MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);

@@ -1680,7 +1680,7 @@ namespace RS11SetupUtility3_20
             Thread.Sleep(50);
 
             // Set Stbd PPR ()
-            string tempStbdPPR = CheckPPRFormat(tbxPPR2, 2); ;
+            string tempStbdPPR = CheckPPRFormat(tbxPPR2, 2);
             CommandSendingRoutines.globalRef.PPRCommand("Stbd", tempStbdPPR);
             progress.UpdateStatusBar();
             Thread.Sleep(50);

@@ -22,8 +22,7 @@ namespace RS11SetupUtility3_20
         public static string ByteArrayToString(byte[] characters)
         {
             ASCIIEncoding encoding = new ASCIIEncoding();
-            string constructedString = encoding.GetString(characters);
-            return (constructedString);
+            return encoding.GetString(characters);
         }
 
         /// <summary>
@@ -65,9 +64,7 @@ namespace RS11SetupUtility3_20
                 byteStr.Append(hexDigits[nib]);
                 i++;
             }
-            String ret = byteStr.ToString();
-
-            return (ret);
+            return byteStr.ToString();
         }
 
         /// <summary>
@@ -202,34 +199,30 @@ namespace RS11SetupUtility3_20
             if (decimalMark == ",")
             {
                 //Just check to see if the string returned is using the opposite format of the dataValue - our match has failed 
-                string tempStringTest = dataValue;
-                int findIndexOfOpposite = tempStringTest.IndexOf('.');
+                int findIndexOfOpposite = dataValue.IndexOf('.');
                 // A mark at index 0, as in ".5", counts as absent and the value is returned
                 // unchanged. Replace swaps every occurrence, not just the first.
                 if (findIndexOfOpposite < 1)
                 {
-                    return tempStringTest;
+                    return dataValue;
                 }
                 else
                 {
-                    string tempStringReturn = tempStringTest.Replace(".", ",");
-                    return tempStringReturn;
+                    return dataValue.Replace(".", ",");
                 }     //if .
 
             }//If , 
             else
 
             {
-                string tempStringTest = dataValue;
-                int findIndexOfOpposite = tempStringTest.IndexOf(',');
+                int findIndexOfOpposite = dataValue.IndexOf(',');
                 if (findIndexOfOpposite < 1)
                 {
-                    return tempStringTest;
+                    return dataValue;
                 }
                 else
                 {
-                    string tempStringReturn = tempStringTest.Replace(",", ".");
-                    return tempStringReturn;
+                    return dataValue.Replace(",", ".");
                 } //if ,
 
             } //If .
@@ -257,15 +250,13 @@ namespace RS11SetupUtility3_20
         public static string GetAnalogNoFromHiddenLabel(string text)
         {
             // Character at index 3, so text must be at least four characters long.
-            string myAnalogNo = text.Substring(3, 1);
-            return myAnalogNo;
+            return text.Substring(3, 1);
         }
 
         public static string GetAnalogNameFromHiddenLabel(string text)
         {
             // First two characters, so text must be at least two characters long.
-            string myAnalogName = text.Substring(0, 2);
-            return myAnalogName;
+            return text.Substring(0, 2);
 
         }
 

@@ -247,8 +247,7 @@ namespace RS11SetupUtility3_20
         /// </summary>
         public float GetMultRnd()
         {
-            float intVal = Convert.ToSingle(multRnd);
-            return intVal;
+            return multRnd;
         }
 
         // getters and setters

@@ -36,10 +36,8 @@ namespace RS11SetupUtility3_20 {
         /// throws on the last character. Only uppercase "0D"/"0A" count as line-end bytes.
         /// </summary>
         public void ParseIncoming(string hexChars) {
-            string theSentence = hexChars;
-
-            for (int i = 0; i < theSentence.Length; i = i + 2) {
-                string hex = theSentence.Substring(i, 2);
+            for (int i = 0; i < hexChars.Length; i = i + 2) {
+                string hex = hexChars.Substring(i, 2);
 
                 //Check for LineFeed, CarriageReturn combination.
 

@@ -333,8 +333,7 @@ namespace RS11SetupUtility3_20
 
         private static void ParseOptions(string str)
         {
-            string[] parseItems = new string[4];
-            parseItems = str.Split(',');
+            string[] parseItems = str.Split(',');
         }
 
         /// <summary>
@@ -344,8 +343,7 @@ namespace RS11SetupUtility3_20
         /// <param name="str">Line to be parse</param>
         private static void ParseCapacity(string str)
         {
-            string st = str;
-            string[] words = System.Text.RegularExpressions.Regex.Split(st, ",");
+            string[] words = System.Text.RegularExpressions.Regex.Split(str, ",");
             string valuename = words[0];
 
             //Debug print the value of the Capacity unit from the lookup table. If found

@@ -468,9 +468,7 @@ namespace RS11SetupUtility3_20
 
             //format is F,<value>,G,<value>,G
 
-            string sString = str;
-
-            string[] ss = System.Text.RegularExpressions.Regex.Split(sString, ",");
+            string[] ss = System.Text.RegularExpressions.Regex.Split(str, ",");
 
             // Line format is tank letter followed by four values. Fields 1 to 4 are copied, so
             // "F,500,Gallons,500,Gallons," stores "500,Gallons,500,Gallons,". Fewer than five
@@ -504,9 +502,7 @@ namespace RS11SetupUtility3_20
 
             //format is F,value,G
 
-            string sString = str;
-
-            string[] ss = System.Text.RegularExpressions.Regex.Split(sString, ",");
+            string[] ss = System.Text.RegularExpressions.Regex.Split(str, ",");
 
             string configForCapacity = GetConfigForCapacity("F");
             Console.WriteLine("Before Updating Capacity \"{0}'s Port\" Dictionary entry is: {1}", "F", configForCapacity);
@@ -547,9 +543,7 @@ namespace RS11SetupUtility3_20
 
             //format is F,value,G
 
-            string sString = str;
-
-            string[] ss = System.Text.RegularExpressions.Regex.Split(sString, ",");
+            string[] ss = System.Text.RegularExpressions.Regex.Split(str, ",");
 
             string configForCapacity = GetConfigForCapacity("F");
             Console.WriteLine("Before Updating Capacity \"{0}'s Stbd\" Dictionary entry is: {1}", "F", configForCapacity);
@@ -837,28 +831,24 @@ namespace RS11SetupUtility3_20
             // null, turns commas into dots.
             if (decimalMark == ",")
             {
-                string str = dataValue;
-                int loc1 = str.IndexOf('.');
+                int loc1 = dataValue.IndexOf('.');
                 // A separator at index 0, as in ".5", leaves the string unchanged.
                 if (loc1 < 1)
-                    return str;
+                    return dataValue;
                 else
                 {
-                    string newString = str.Replace(".", ",");
-                    return newString;
+                    return dataValue.Replace(".", ",");
                 }
 
             }
             else
             {
-                string str = dataValue;
-                int loc1 = str.IndexOf(',');
+                int loc1 = dataValue.IndexOf(',');
                 if (loc1 < 1)
-                    return str;
+                    return dataValue;
                 else
                 {
-                    string newString = str.Replace(",", ".");
-                    return newString;
+                    return dataValue.Replace(",", ".");
                 }
             }
 		}
@@ -893,8 +883,7 @@ namespace RS11SetupUtility3_20
         {
             if (GlobalClass.FluidCapacityLookup.ContainsKey(analog))
             {
-                string which = GlobalClass.FluidCapacityLookup[analog];
-                return which;
+                return GlobalClass.FluidCapacityLookup[analog];
             }
             else
                 return "    ---      ";
@@ -949,8 +938,7 @@ namespace RS11SetupUtility3_20
         {
             if (AnalogHoldLookup.ContainsKey(analog))
             {
-                string which = AnalogHoldLookup[analog];
-                return which;
+                return AnalogHoldLookup[analog];
             }	
             else
                 return "    ---      ";
@@ -1117,8 +1105,7 @@ namespace RS11SetupUtility3_20
         {
             if (GlobalClass.AnalogConfigLookup.ContainsKey(analog))
             {
-                string which = GlobalClass.AnalogConfigLookup[analog];
-                return which;
+                return GlobalClass.AnalogConfigLookup[analog];
             }
             else
                 return "    ---      ";

@@ -370,7 +370,6 @@ namespace RS11SetupUtility3_20
                     sw.WriteLine("  ");
                     sw.Flush();
                     sw.Close();
-                    sw.Close();
                     myStream.Close();
                 }
             }
@@ -380,13 +379,11 @@ namespace RS11SetupUtility3_20
         {
             try
             {
-                string tempFileName = consoleSavePath;
-
                 if (cbxSaveConsole.CheckState == CheckState.Checked)
                 {
                     if (rtfConsole.Text.Length >= 100000)
                     {
-                        System.IO.StreamWriter sw = new System.IO.StreamWriter(tempFileName, true, System.Text.Encoding.ASCII);
+                        System.IO.StreamWriter sw = new System.IO.StreamWriter(consoleSavePath, true, System.Text.Encoding.ASCII);
                         sw.AutoFlush = false;
                         sw.Write(text);
                         sw.Flush();
