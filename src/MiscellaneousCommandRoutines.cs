@@ -188,9 +188,9 @@ namespace RS11SetupUtility3_20
             string decimalMark, countryCode;
             //"Gets or sets the format-control Culture object that defines the format of culture-sensitive formatting information."
             //from Microsoft MSDN 
-            string theCtrLocalUICultureName = "\"" + CultureInfo.CurrentCulture.Name + "\"";
+            string languageName = "\"" + CultureInfo.CurrentCulture.Name + "\"";
 
-            countryCode = RemoveQuotes(ProcessCountryCodeDatabase.globalRef.GetCountryDecimalCode(theCtrLocalUICultureName));
+            countryCode = RemoveQuotes(ProcessCountryCodeDatabase.globalRef.GetCountryDecimalCode(languageName));
             if (countryCode == "P")
                 decimalMark = ".";
             else

@@ -59,8 +59,8 @@ namespace RS11SetupUtility3_20
                     }
                     else
                     {
-                        Attachment screentshotFile = new Attachment(lblScreenshot.Text);
-                        eMail.Attachments.Add(screentshotFile);
+                        Attachment screenshotFile = new Attachment(lblScreenshot.Text);
+                        eMail.Attachments.Add(screenshotFile);
                     }
 
                     // The "No ... Attached" notes appended above are already in rtfConsole at this
@@ -267,8 +267,8 @@ namespace RS11SetupUtility3_20
                 }
                 else
                 {
-                    DialogResult somereturn = MessageBox.Show("Continuing will overwrite the current attached screenshot.  Do you wish to continue?", "Confirm Overwrite Current Screenshot", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (somereturn == DialogResult.Yes)
+                    DialogResult overwrite = MessageBox.Show("Continuing will overwrite the current attached screenshot.  Do you wish to continue?", "Confirm Overwrite Current Screenshot", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    if (overwrite == DialogResult.Yes)
                     {
                         lblScreenshot.Text = screenShotFilename;
                     }
