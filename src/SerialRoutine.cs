@@ -21,8 +21,6 @@ namespace RS11SetupUtility3_20
         public SerialRoutine()
         {
             globalRef = this;
-            comPort.PortName = GlobalClass.COMPortSettingsDetails["COMport"];
-            comPort.BaudRate = 4800;
             readTimer.Interval = 50;
             readTimer.Tick += new EventHandler(readTimer_Tick);
         }
